@@ -1,0 +1,10 @@
+/// <summary>
+/// Sound effects that AudioManager plays by key.
+/// </summary>
+public enum eSFXLIST
+{
+    BUBBLEPOP,
+    BUBBLEBUTTON,
+    SWITCH,
+    SUCCES
+}
