@@ -33,11 +33,13 @@ public class Bubble : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // _waiting is set true here and in ResetBubble and never cleared in this class, so every
-        // press resets the bubble.
+        // A press while waiting puts the bubble back at its start and launches it; ResetBubble sets
+        // _waiting again, so the next press launches it anew.
         if (InputManager.InitBubbleButtonPressed() && _waiting)
         {
             ResetBubble();
+            _waiting = false;
+            ApplyInitialImpulse();
         }
     }
     void ApplyInitialImpulse()
