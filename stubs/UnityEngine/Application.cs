@@ -19,30 +19,23 @@ namespace UnityEngine
         public static void RunFrame()
         {
             MonoBehaviour.WakeAll();
-            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
-                if (!behaviour.started && behaviour.isActiveAndEnabled)
+            MonoBehaviour.ForEachActive(b =>
+            {
+                if (!b.started)
                 {
-                    behaviour.started = true;
-                    behaviour.Send("Start");
+                    b.started = true;
+                    b.Send("Start");
                 }
+            });
             if (Time.timeScale > 0f)
             {
-                SendToAll("FixedUpdate");
+                MonoBehaviour.ForEachActive(b => b.Send("FixedUpdate"));
                 Rigidbody2D.Simulate();
             }
-            SendToAll("Update");
-            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
-                if (behaviour.isActiveAndEnabled)
-                    behaviour.RunRoutines();
+            MonoBehaviour.ForEachActive(b => b.Send("Update"));
+            MonoBehaviour.ForEachActive(b => b.RunRoutines());
             Time.frameCount++;
             SceneManager.ApplyPendingLoad();
-        }
-
-        private static void SendToAll(string message)
-        {
-            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
-                if (behaviour.isActiveAndEnabled)
-                    behaviour.Send(message);
         }
     }
 
