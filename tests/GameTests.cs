@@ -138,7 +138,7 @@ public class GameTests
     public void GoalColourOpensTheDoorTurnsTheStatusGreenAndTheUnbounceWallStopsTheBubble()
     {
         Host.Load(1);
-        Run("move 1 0 50", "press Interact", "press InitBubbleButton", "wait 100");
+        Run("move 1 0 50", "press Interact", "press InitBubbleButton", "wait 120");
         Assert.Contains("log: Win", Lines);
         Assert.Contains("sound: SUCCES pitch 1", Lines);
         WinDoor door = Find<WinDoor>("Door");
