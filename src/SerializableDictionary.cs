@@ -47,11 +47,11 @@ public class SerializableDictionary<TKey, TValue> : ISerializationCallbackReceiv
         get { return dictionary[key]; }
         set
         {
-            // Updating an existing key changes only the dictionary, not entries, so that new value
-            // is not saved and is lost on the next deserialize.
+            // Updating an existing key also changes its last entry, the one a deserialize keeps.
             if (dictionary.ContainsKey(key))
             {
                 dictionary[key] = value;
+                entries.FindLast(entry => EqualityComparer<TKey>.Default.Equals(entry.Key, key)).Value = value;
             }
             else
             {

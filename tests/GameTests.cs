@@ -264,7 +264,7 @@ public class GameTests
     }
 
     [Fact]
-    public void SerializableDictionaryRebuildsFromItsEntriesKeepingTheLaterOfEqualKeys()
+    public void SerializableDictionaryRebuildsFromItsEntriesKeepingTheLaterOfEqualKeysAndUpdates()
     {
         var dictionary = new SerializableDictionary<string, int>().Set("entries", new List<SerializableDictionaryEntry<string, int>>
         {
@@ -276,5 +276,9 @@ public class GameTests
         Assert.Equal(3, dictionary["a"]);
         Assert.Equal(2, dictionary["b"]);
         Assert.Throws<KeyNotFoundException>(() => dictionary["c"]);
+
+        dictionary["a"] = 4;
+        dictionary.OnAfterDeserialize();
+        Assert.Equal(4, dictionary["a"]);
     }
 }
